@@ -422,11 +422,16 @@ internal unsafe partial class Module
         Hash_destroy((stdext._Hash*)b);
     }
 
+    [System.STAThread]
+    public static int Main()
+    {
+        return (int)_WinMainCRTStartup();
+    }
+
     public static int WinMain(HINSTANCE__* hInstance, HINSTANCE__* hPrevInstance, sbyte* lpCmdLine, int nCmdShow) {
-        // The apartment must be set before Run creates the first form, because Windows Forms
-        // features such as clipboard and drag-and-drop need STA. The arguments are ignored, and 0
-        // is returned once the main window closes.
-        System.Threading.Thread.CurrentThread.ApartmentState = System.Threading.ApartmentState.STA;
+        // The apartment must be STA before Run creates the first form, because Windows Forms
+        // features such as clipboard and drag-and-drop need it: [STAThread] on Main sets it. The
+        // arguments are ignored, and 0 is returned once the main window closes.
         System.Windows.Forms.Application.Run(new kiss.Form1());
         return 0;
     }
