@@ -594,7 +594,7 @@ internal unsafe partial class Module
 
     public static std.list.iterator* Hash_begin(stdext._Hash* b, std.list.iterator* _Result)
     {
-        *(int*)_Result = *(int*)((byte*)b + 8);
+        *(int*)_Result = **(int**)((byte*)b + 8);
         return _Result;
     }
 
