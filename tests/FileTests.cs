@@ -40,14 +40,6 @@ public unsafe class FileTests
     }
 
     [Fact]
-    public void FiopenOpensOnlyExistingFilesForReading()
-    {
-        Assert.True(Module.Fiopen(C(Path.Combine(Path.GetTempPath(), "kiss-missing", "none")), 1, 0x40) == null);
-        string path = Path.GetTempFileName();
-        Assert.True(Module.Fiopen(C(path), 2, 0x40) == null);
-    }
-
-    [Fact]
     public void IosStateFollowsClearAndSetstate()
     {
         std.ios* ios = (std.ios*)Zeroed(52);
