@@ -1,5 +1,5 @@
 // A stand-in for Microsoft's C and C++ runtime, which can't be had here: the bodies of the entry
-// points that src/Module.cs declares partial, written from the program's calls. Objects keep the
+// points that src/Runtime.cs declares partial, written from the program's calls. Objects keep the
 // runtime's 32-bit layouts; a C++ exception reaches managed callers as SEHException.
 using System;
 using System.Collections.Generic;
