@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 
-// The native C++ classes that Module reaches by byte offset, declared field-less as a decompiler
-// declares them; a size is the class's size in the 32-bit layout.
+// The native C++ classes that Module reaches by byte offset, declared without fields; a size is the
+// class's size in the 32-bit layout.
 namespace std
 {
     [StructLayout(LayoutKind.Sequential, Size = 28)] public struct basic_string
