@@ -9,11 +9,11 @@ using System.Threading;
 
 internal unsafe partial class Module
 {
-    public static partial int memcmp(void* p0, void* p1, uint p2)
+    public static partial int memcmp(void* buf1, void* buf2, uint count)
     {
-        for (uint i = 0; i < p2; i++)
+        for (uint i = 0; i < count; i++)
         {
-            int d = ((byte*)p0)[i] - ((byte*)p1)[i];
+            int d = ((byte*)buf1)[i] - ((byte*)buf2)[i];
             if (d != 0)
             {
                 return d;
@@ -22,43 +22,43 @@ internal unsafe partial class Module
         return 0;
     }
 
-    public static partial uint strlen(sbyte* p0)
+    public static partial uint strlen(sbyte* str)
     {
         uint n = 0;
-        while (p0[n] != 0)
+        while (str[n] != 0)
         {
             n++;
         }
         return n;
     }
 
-    public static partial void* memmove(void* p0, void* p1, uint p2)
+    public static partial void* memmove(void* dest, void* src, uint count)
     {
-        Buffer.MemoryCopy(p1, p0, p2, p2);
-        return p0;
+        Buffer.MemoryCopy(src, dest, count, count);
+        return dest;
     }
 
-    public static partial void* @new(uint p0)
+    public static partial void* @new(uint size)
     {
-        return (void*)Marshal.AllocHGlobal((int)p0);
+        return (void*)Marshal.AllocHGlobal((int)size);
     }
 
-    public static partial void delete(void* p0)
+    public static partial void delete(void* ptr)
     {
-        if (p0 != null)
+        if (ptr != null)
         {
-            Marshal.FreeHGlobal((IntPtr)p0);
+            Marshal.FreeHGlobal((IntPtr)ptr);
         }
     }
 
-    public static partial void delete_array(void* p0)
+    public static partial void delete_array(void* ptr)
     {
-        delete(p0);
+        delete(ptr);
     }
 
-    public static partial void free(void* p0)
+    public static partial void free(void* ptr)
     {
-        delete(p0);
+        delete(ptr);
     }
 
     static readonly Dictionary<long, object> lockits = new Dictionary<long, object>();
@@ -80,42 +80,42 @@ internal unsafe partial class Module
     /// <summary>
     /// One re-entrant lock per kind; the _Lockit remembers its kind.
     /// </summary>
-    public static partial std._Lockit* Lockit_construct(std._Lockit* p0, int p1)
+    public static partial std._Lockit* Lockit_construct(std._Lockit* b, int _Kind)
     {
-        *(int*)p0 = p1;
-        Monitor.Enter(lock_of(lockits, p1));
-        return p0;
+        *(int*)b = _Kind;
+        Monitor.Enter(lock_of(lockits, _Kind));
+        return b;
     }
 
-    public static partial void Lockit_destroy(std._Lockit* p0)
+    public static partial void Lockit_destroy(std._Lockit* b)
     {
-        Monitor.Exit(lock_of(lockits, *(int*)p0));
+        Monitor.Exit(lock_of(lockits, *(int*)b));
     }
 
-    public static partial void Mutex_lock(std._Mutex* p0)
+    public static partial void Mutex_lock(std._Mutex* b)
     {
-        Monitor.Enter(lock_of(mutexes, (long)p0));
+        Monitor.Enter(lock_of(mutexes, (long)b));
     }
 
-    public static partial void Mutex_unlock(std._Mutex* p0)
+    public static partial void Mutex_unlock(std._Mutex* b)
     {
-        Monitor.Exit(lock_of(mutexes, (long)p0));
+        Monitor.Exit(lock_of(mutexes, (long)b));
     }
 
-    public static partial void Mutex_destroy(std._Mutex* p0)
+    public static partial void Mutex_destroy(std._Mutex* b)
     {
         lock (mutexes)
         {
-            mutexes.Remove((long)p0);
+            mutexes.Remove((long)b);
         }
     }
 
-    public static partial void String_base_Xran(std._String_base* p0)
+    public static partial void String_base_Xran(std._String_base* b)
     {
         throw new SEHException("invalid string position");
     }
 
-    public static partial void String_base_Xlen(std._String_base* p0)
+    public static partial void String_base_Xlen(std._String_base* b)
     {
         throw new SEHException("string too long");
     }
@@ -123,15 +123,15 @@ internal unsafe partial class Module
     /// <summary>
     /// An empty exception: no vtable, no message, nothing to free.
     /// </summary>
-    public static partial exception* exception_construct(exception* p0)
+    public static partial exception* exception_construct(exception* b)
     {
-        *(int*)p0 = 0;
-        *(int*)((byte*)p0 + 4) = 0;
-        *(int*)((byte*)p0 + 8) = 0;
-        return p0;
+        *(int*)b = 0;
+        *(int*)((byte*)b + 4) = 0;
+        *(int*)((byte*)b + 8) = 0;
+        return b;
     }
 
-    public static partial void _CxxThrowException(void* p0, _s__ThrowInfo* p1)
+    public static partial void _CxxThrowException(void* exception_object, _s__ThrowInfo* throw_info)
     {
         throw new SEHException("C++ exception");
     }
@@ -139,15 +139,15 @@ internal unsafe partial class Module
     /// <summary>
     /// Holds the locale lock while the locale's information is read.
     /// </summary>
-    public static partial std._Locinfo* Locinfo_construct(std._Locinfo* p0, sbyte* p1)
+    public static partial std._Locinfo* Locinfo_construct(std._Locinfo* b, sbyte* _Locname)
     {
-        Lockit_construct((std._Lockit*)p0, 0);
-        return p0;
+        Lockit_construct((std._Lockit*)b, 0);
+        return b;
     }
 
-    public static partial void Locinfo_destroy(std._Locinfo* p0)
+    public static partial void Locinfo_destroy(std._Locinfo* b)
     {
-        Lockit_destroy((std._Lockit*)p0);
+        Lockit_destroy((std._Lockit*)b);
     }
 
     /// <summary>
@@ -158,14 +158,14 @@ internal unsafe partial class Module
         return default(_Ctypevec);
     }
 
-    public static partial int _Tolower(int p0, _Ctypevec* p1)
+    public static partial int _Tolower(int ch, _Ctypevec* ctype)
     {
-        return 'A' <= p0 && p0 <= 'Z' ? p0 + 32 : p0;
+        return 'A' <= ch && ch <= 'Z' ? ch + 32 : ch;
     }
 
-    public static partial int _Toupper(int p0, _Ctypevec* p1)
+    public static partial int _Toupper(int ch, _Ctypevec* ctype)
     {
-        return 'a' <= p0 && p0 <= 'z' ? p0 - 32 : p0;
+        return 'a' <= ch && ch <= 'z' ? ch - 32 : ch;
     }
 
     /// <summary>
@@ -181,17 +181,17 @@ internal unsafe partial class Module
         return (byte*)p;
     }
 
-    public static partial std.locale* locale_construct(std.locale* p0)
+    public static partial std.locale* locale_construct(std.locale* b)
     {
-        *(byte**)p0 = classic_locimp;
+        *(byte**)b = classic_locimp;
         locimp_incref((int)classic_locimp);
-        return p0;
+        return b;
     }
 
-    public static partial std.locale.facet* locale_getfacet(std.locale* p0, uint p1)
+    public static partial std.locale.facet* locale_getfacet(std.locale* b, uint _Id)
     {
-        byte* impl = *(byte**)p0;
-        return p1 < *(uint*)(impl + 12) ? (*(std.locale.facet***)(impl + 8))[p1] : null;
+        byte* impl = *(byte**)b;
+        return _Id < *(uint*)(impl + 12) ? (*(std.locale.facet***)(impl + 8))[_Id] : null;
     }
 
     static readonly List<IntPtr> facets = new List<IntPtr>();
@@ -199,7 +199,7 @@ internal unsafe partial class Module
     /// <summary>
     /// Keeps the facet until the process exits, then frees it.
     /// </summary>
-    public static partial void facet_register(std.locale.facet* p0)
+    public static partial void facet_register(std.locale.facet* b)
     {
         lock (facets)
         {
@@ -207,7 +207,7 @@ internal unsafe partial class Module
             {
                 AppDomain.CurrentDomain.ProcessExit += (s, e) => facets.ForEach(f => delete((void*)f));
             }
-            facets.Add((IntPtr)p0);
+            facets.Add((IntPtr)b);
         }
     }
 
@@ -215,9 +215,9 @@ internal unsafe partial class Module
     /// A new stream: no standard index, good state, no exceptions, skipws|dec, precision 6, width
     /// 0, and its own classic locale at +36.
     /// </summary>
-    public static partial void ios_base_init(std.ios_base* p0)
+    public static partial void ios_base_init(std.ios_base* b)
     {
-        int* f = (int*)p0;
+        int* f = (int*)b;
         f[1] = 0;
         f[2] = 0;
         f[3] = 0;
@@ -232,10 +232,10 @@ internal unsafe partial class Module
     /// <summary>
     /// Sets the state (its bits 0x17) and throws when it meets the exception mask at +12.
     /// </summary>
-    public static partial void ios_base_clear(std.ios_base* p0, int p1, bool p2)
+    public static partial void ios_base_clear(std.ios_base* b, int _State, bool _Reraise)
     {
-        int state = *(int*)((byte*)p0 + 8) = p1 & 0x17;
-        if ((state & *(int*)((byte*)p0 + 12)) != 0)
+        int state = *(int*)((byte*)b + 8) = _State & 0x17;
+        if ((state & *(int*)((byte*)b + 12)) != 0)
         {
             throw new SEHException("ios_base::failure");
         }
@@ -246,23 +246,23 @@ internal unsafe partial class Module
     /// <summary>
     /// Gives the stream its standard-stream index at +4, a new one the first time.
     /// </summary>
-    public static partial void ios_base_addstd(std.ios_base* p0)
+    public static partial void ios_base_addstd(std.ios_base* b)
     {
         lock (std_streams)
         {
-            int index = std_streams.IndexOf((IntPtr)p0);
+            int index = std_streams.IndexOf((IntPtr)b);
             if (index < 0)
             {
                 index = std_streams.Count;
-                std_streams.Add((IntPtr)p0);
+                std_streams.Add((IntPtr)b);
             }
-            *(int*)((byte*)p0 + 4) = index;
+            *(int*)((byte*)b + 4) = index;
         }
     }
 
-    public static partial void ios_base_destroy(std.ios_base* p0)
+    public static partial void ios_base_destroy(std.ios_base* b)
     {
-        std.locale** loc = (std.locale**)((byte*)p0 + 36);
+        std.locale** loc = (std.locale**)((byte*)b + 36);
         if (*loc != null)
         {
             (*(uint*)(*(byte**)*loc + 4))--;
@@ -277,16 +277,16 @@ internal unsafe partial class Module
     /// Opens a file for reading (mode bit 1): the FILE's buffer holds it whole, +8 its base, +0
     /// the next character, +4 how many are left. Null when it can't.
     /// </summary>
-    public static partial _iobuf* Fiopen(sbyte* p0, int p1, int p2)
+    public static partial _iobuf* Fiopen(sbyte* filename, int mode, int prot)
     {
         byte[] data;
         try
         {
-            if ((p1 & 1) == 0)
+            if ((mode & 1) == 0)
             {
                 return null;
             }
-            data = File.ReadAllBytes(new string(p0));
+            data = File.ReadAllBytes(new string(filename));
         }
         catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
         {
@@ -309,28 +309,28 @@ internal unsafe partial class Module
     /// Modes 0 (full), 0x40 (line) and 4 (none); buffering takes a size of 2 or more. The mode
     /// and size are kept in the FILE at +12 and +24.
     /// </summary>
-    public static partial int setvbuf(_iobuf* p0, sbyte* p1, int p2, uint p3)
+    public static partial int setvbuf(_iobuf* stream, sbyte* buffer, int mode, uint size)
     {
-        if (p2 != 4 && (p2 != 0 && p2 != 0x40 || p3 < 2U))
+        if (mode != 4 && (mode != 0 && mode != 0x40 || size < 2U))
         {
             return -1;
         }
-        *(int*)((byte*)p0 + 12) = p2;
-        *(uint*)((byte*)p0 + 24) = p3;
+        *(int*)((byte*)stream + 12) = mode;
+        *(uint*)((byte*)stream + 24) = size;
         return 0;
     }
 
-    public static partial int fclose(_iobuf* p0)
+    public static partial int fclose(_iobuf* stream)
     {
         lock (files)
         {
-            if (!files.Remove((IntPtr)p0))
+            if (!files.Remove((IntPtr)stream))
             {
                 return -1;
             }
         }
-        delete(*(void**)((byte*)p0 + 8));
-        delete(p0);
+        delete(*(void**)((byte*)stream + 8));
+        delete(stream);
         return 0;
     }
 
