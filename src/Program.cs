@@ -142,7 +142,7 @@ internal unsafe partial class Module
 
     /// <summary>
     /// Creates a facet only when the caller passes a slot that is still empty. If the constructor
-    /// throws, return_call stays false and the finally block releases the 24 bytes. The result is 2
+    /// throws, _Constructed stays false and the finally block releases the 24 bytes. The result is 2
     /// whether or not anything was created.
     /// </summary>
     public static uint ctype_getcat(std.locale.facet** _Ppf)
@@ -150,29 +150,29 @@ internal unsafe partial class Module
         if (_Ppf != null && *_Ppf == null)
         {
             std.ctype* _Psave = (std.ctype*)@new(24U);
-            bool return_call = false;
-            std.ctype* return_value;
+            bool _Constructed = false;
+            std.ctype* _Facet;
             try
             {
                 if (_Psave != null)
                 {
-                    return_value = ctype_construct(_Psave, null, false, 0U);
+                    _Facet = ctype_construct(_Psave, null, false, 0U);
                 }
                 else
                 {
-                    return_value = null;
+                    _Facet = null;
                 }
-                return_call = true;
+                _Constructed = true;
             }
             finally
             {
-                if (!return_call)
+                if (!_Constructed)
                 {
                     delete((void*)_Psave);
                 }
             }
 
-            *_Ppf = (std.locale.facet*)return_value;
+            *_Ppf = (std.locale.facet*)_Facet;
         }
         return 2U;
     }
@@ -324,7 +324,7 @@ internal unsafe partial class Module
         uint* mt = (uint*)vstate;
         int _k;
         uint y;
-        int _k_;
+        int index;
         if (((int*)vstate)[624] >= 624)
         {
             _k = 0;
@@ -346,18 +346,18 @@ internal unsafe partial class Module
                 }
             }
             // The last word pairs with mt[0] and mt[396], closing the ring.
-            uint _do = (mt[623] ^ mt[0]) & 0x7fffffffu ^ mt[623];
-            mt[623] = ((_do & 1) == 0 ? 0u : 0x9908b0df) ^ mt[396] ^ (_do >> 1);
+            uint last = (mt[623] ^ mt[0]) & 0x7fffffffu ^ mt[623];
+            mt[623] = ((last & 1) == 0 ? 0u : 0x9908b0df) ^ mt[396] ^ (last >> 1);
             ((int*)vstate)[624] = 0;
         }
-        _k_ = ((int*)vstate)[624];
-        y = mt[_k_];
+        index = ((int*)vstate)[624];
+        y = mt[index];
         y = y ^ (y >> 11);
         // Masking before the shift lets the mask's high bits fall off, so only its low bits take
         // part.
         y = y ^ ((y & 4282013869u) << 7);
         y = y ^ ((y & 4294958988u) << 15);
-        ((int*)vstate)[624] = _k_ + 1;
+        ((int*)vstate)[624] = index + 1;
         return (y >> 18) ^ y;
     }
 
@@ -488,12 +488,12 @@ internal unsafe partial class Module
         // added.
         if (_State != 0)
         {
-            int _State_ = *(int*)((byte*)b + 8) | _State;
+            int _Newstate = *(int*)((byte*)b + 8) | _State;
             if (*(int*)((byte*)b + 40) == 0)
             {
-                _State_ = _State_ | 4;
+                _Newstate = _Newstate | 4;
             }
-            ios_base_clear((std.ios_base*)b, _State_, _Except);
+            ios_base_clear((std.ios_base*)b, _Newstate, _Except);
         }
     }
 
@@ -571,20 +571,18 @@ internal unsafe partial class Module
 
     public static std.streambuf* filebuf_setbuf(std.filebuf* b, sbyte* _Buffer, int _Count)
     {
-        std.filebuf* return_value;
         _iobuf* _File = *(_iobuf**)((byte*)b + 88);
         // A null buffer with a zero count selects mode 4; anything else uses mode 0. A negative
         // _Count wraps, so -1 becomes 4294967295. Returns null when no file is open or setvbuf
         // fails.
         if (_File != null && 0 == setvbuf(_File, _Buffer, (_Buffer == null && _Count == 0 ? 4 : 0), unchecked((uint)(_Count))))
         {
-            return_value = b;
+            return (std.streambuf*)b;
         }
         else
         {
-            return_value = null;
+            return null;
         }
-        return (std.streambuf*)return_value;
     }
 
     public static void filebuf_imbue(std.filebuf* b, std.locale* _Loc)
@@ -676,8 +674,7 @@ internal unsafe partial class Module
     {
         // Unlike ios_setstate, this replaces the state instead of OR-ing into it. Bit 4 is still
         // forced when there is no buffer.
-        int _State_ = (*(int*)((byte*)b + 40) == 0 ? _State | 4 : _State);
-        ios_base_clear((std.ios_base*)b, _State_, _Except);
+        ios_base_clear((std.ios_base*)b, *(int*)((byte*)b + 40) == 0 ? _State | 4 : _State, _Except);
     }
 
     public static void streambuf_lock(std.streambuf* b)
@@ -867,8 +864,7 @@ internal unsafe partial class Module
         *((sbyte*)b + 48) = ios_widen(b, 32);
         if (*(int*)((byte*)b + 40) == 0)
         {
-            int _State_ = *(int*)((byte*)b + 8) | 4;
-            ios_base_clear((std.ios_base*)b, _State_, false);
+            ios_base_clear((std.ios_base*)b, *(int*)((byte*)b + 8) | 4, false);
         }
         if (_Isstd)
         {
@@ -1088,8 +1084,7 @@ internal unsafe partial class Module
 
     public static std.list.iterator* vector_ufill(std.vector* b, std.list.iterator* _Ptr, uint _Count, std.list.iterator* _Val)
     {
-        std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        uninitialized_fill_n(_Ptr, _Count, _Val, (std.iterator_allocator*)b, tag);
+        uninitialized_fill_n(_Ptr, _Count, _Val, (std.iterator_allocator*)b, default(std._Nonscalar_ptr_iterator_tag));
         // Returns the position just after the fill: _Count * 4 bytes past _Ptr.
         return (std.list.iterator*)((byte*)_Ptr + _Count * 4U);
     }
@@ -1268,8 +1263,7 @@ internal unsafe partial class Module
 
     public static void list_insert(std.list* b, std.list.iterator _Where, std.list.iterator _First, std.list.iterator _Last)
     {
-        std.forward_iterator_tag tag = default(std.forward_iterator_tag);
-        list_insert_range(b, _Where, _First, _Last, tag);
+        list_insert_range(b, _Where, _First, _Last, default(std.forward_iterator_tag));
     }
 
     public static bool string_less(std.basic_string* _Left, std.basic_string* _Right)
@@ -1281,20 +1275,17 @@ internal unsafe partial class Module
 
     public static std.list.iterator* copy(std.list.iterator* _First, std.list.iterator* _Last, std.list.iterator* _Dest)
     {
-        std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        return copy_opt(_First, _Last, _Dest, tag);
+        return copy_opt(_First, _Last, _Dest, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static std.list.iterator* vector_ucopy(std.vector* b, std.list.iterator* _First, std.list.iterator* _Last, std.list.iterator* _Ptr)
     {
-        std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        return uninitialized_copy(_First, _Last, _Ptr, (std.iterator_allocator*)b, tag);
+        return uninitialized_copy(_First, _Last, _Ptr, (std.iterator_allocator*)b, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static std.list.iterator* copy_backward(std.list.iterator* _First, std.list.iterator* _Last, std.list.iterator* _Dest)
     {
-        std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        return copy_backward_opt(_First, _Last, _Dest, tag);
+        return copy_backward_opt(_First, _Last, _Dest, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static void destroy_element(std._List_nod._Node** _Ptr)
@@ -1307,8 +1298,7 @@ internal unsafe partial class Module
 
     public static void uninitialized_fill_n(std.list.iterator* _First, uint _Count, std.list.iterator* _Val, std.iterator_allocator* _Al)
     {
-        std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        uninitialized_fill_n(_First, _Count, _Val, _Al, tag);
+        uninitialized_fill_n(_First, _Count, _Val, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static std.list.iterator* allocate(uint _Count, std.list.iterator* __unnamed001)
@@ -1398,29 +1388,29 @@ internal unsafe partial class Module
         if (_Ppf != null && *_Ppf == null)
         {
             std.codecvt* _Psave = (std.codecvt*)@new(8U);
-            bool return_call = false;
-            std.codecvt* return_value;
+            bool _Constructed = false;
+            std.codecvt* _Facet;
             try
             {
                 if (_Psave != null)
                 {
-                    return_value = codecvt_construct(_Psave, 0U);
+                    _Facet = codecvt_construct(_Psave, 0U);
                 }
                 else
                 {
-                    return_value = null;
+                    _Facet = null;
                 }
-                return_call = true;
+                _Constructed = true;
             }
             finally
             {
-                if (!return_call)
+                if (!_Constructed)
                 {
                     delete((void*)_Psave);
                 }
             }
 
-            *_Ppf = (std.locale.facet*)return_value;
+            *_Ppf = (std.locale.facet*)_Facet;
         }
         return 2U;
     }
@@ -1437,19 +1427,18 @@ internal unsafe partial class Module
         {
             String_base_Xran((std._String_base*)b);
         }
-        uint _N0_ = _Size - _Off;
-        if (_N0_ < _N0)
+        uint _Rest = _Size - _Off;
+        if (_Rest < _N0)
         {
-            _N0 = _N0_;
+            _N0 = _Rest;
         }
         if (_N0 != 0)
         {
-            uint _Ans_1 = _N0 < _Count ? _N0 : _Count;
             sbyte* _String = 16U <= *(uint*)((byte*)b + 24) ? *(sbyte**)((byte*)b + 4) : ((sbyte*)b + 4);
-            int _Ans_2 = memcmp((void*)(_String + _Off), (void*)_Ptr, _Ans_1);
-            if (_Ans_2 != 0)
+            int _Ans = memcmp(_String + _Off, _Ptr, _N0 < _Count ? _N0 : _Count);
+            if (_Ans != 0)
             {
-                return _Ans_2;
+                return _Ans;
             }
         }
         if (_N0 < _Count)
@@ -1475,8 +1464,7 @@ internal unsafe partial class Module
 
     public static std.list.iterator* uninitialized_copy(std.list.iterator* _First, std.list.iterator* _Last, std.list.iterator* _Dest, std.iterator_allocator* _Al)
     {
-        std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        return uninitialized_copy(_First, _Last, _Dest, _Al, tag);
+        return uninitialized_copy(_First, _Last, _Dest, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
 
     public static void destroy_range(std.list.iterator* _First, std.list.iterator* _Last, std.iterator_allocator* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003)
