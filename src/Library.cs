@@ -224,7 +224,7 @@ internal unsafe partial class Module
         {
             string_assign(_What, (sbyte*)_Ptr, (uint)_Message.Length);
         }
-        _CxxThrowException((void*)&_Ex, null);
+        _CxxThrowException(&_Ex, null);
     }
 
     public static void uninitialized_fill_n(std.list.iterator* _First, uint _Count, std.list.iterator* _Val, std.iterator_allocator* _Al, std._Nonscalar_ptr_iterator_tag __unnamed004)

@@ -11,7 +11,7 @@ internal unsafe partial class Module
     /// </summary>
     public static int char_traits_compare(sbyte* _First1, sbyte* _First2, uint _Count)
     {
-        return memcmp((void*)_First1, (void*)_First2, _Count);
+        return memcmp(_First1, _First2, _Count);
     }
 
     public static uint char_traits_length(sbyte* _First)
@@ -24,7 +24,7 @@ internal unsafe partial class Module
     /// </summary>
     public static sbyte* char_traits_move(sbyte* _First1, sbyte* _First2, uint _Count)
     {
-        return ((sbyte*)memmove((void*)_First1, (void*)_First2, _Count));
+        return (sbyte*)memmove(_First1, _First2, _Count);
     }
 
     /// <summary>
@@ -32,7 +32,7 @@ internal unsafe partial class Module
     /// </summary>
     public static sbyte char_traits_to_char_type(int* _Meta)
     {
-        return unchecked((sbyte)(*_Meta));
+        return unchecked((sbyte)*_Meta);
     }
 
     /// <summary>
@@ -41,7 +41,7 @@ internal unsafe partial class Module
     /// </summary>
     public static int char_traits_to_int_type(sbyte* _Ch)
     {
-        return ((byte)(*_Ch));
+        return (byte)*_Ch;
     }
 
     public static bool char_traits_eq_int_type(int* _Left, int* _Right)
@@ -168,7 +168,7 @@ internal unsafe partial class Module
             {
                 if (!_Constructed)
                 {
-                    delete((void*)_Psave);
+                    delete(_Psave);
                 }
             }
 
@@ -202,7 +202,7 @@ internal unsafe partial class Module
     {
         // The table lives at offset 8. The byte cast turns a negative char into 128..255; for
         // example, -23 becomes 233.
-        return ((sbyte)(_Tolower((byte)_Ch, (_Ctypevec*)((byte*)b + 8))));
+        return (sbyte)_Tolower((byte)_Ch, (_Ctypevec*)((byte*)b + 8));
     }
 
     /// <summary>
@@ -215,7 +215,7 @@ internal unsafe partial class Module
             _Ctypevec* _Pct = (_Ctypevec*)((byte*)b + 8);
             do
             {
-                *_First = ((sbyte)(_Tolower((byte)(*_First), _Pct)));
+                *_First = (sbyte)_Tolower((byte)*_First, _Pct);
                 _First = _First + 1;
             }
             while (_First != _Last);
@@ -225,7 +225,7 @@ internal unsafe partial class Module
 
     public static sbyte ctype_do_toupper(std.ctype* b, sbyte _Ch)
     {
-        return ((sbyte)(_Toupper((byte)_Ch, (_Ctypevec*)((byte*)b + 8))));
+        return (sbyte)_Toupper((byte)_Ch, (_Ctypevec*)((byte*)b + 8));
     }
 
     public static sbyte* ctype_do_toupper(std.ctype* b, sbyte* _First, sbyte* _Last)
@@ -235,7 +235,7 @@ internal unsafe partial class Module
             _Ctypevec* _Pct = (_Ctypevec*)((byte*)b + 8);
             do
             {
-                *_First = ((sbyte)(_Toupper((byte)(*_First), _Pct)));
+                *_First = (sbyte)_Toupper((byte)*_First, _Pct);
                 _First = _First + 1;
             }
             while (_First != _Last);
@@ -575,7 +575,7 @@ internal unsafe partial class Module
         // A null buffer with a zero count selects mode 4; anything else uses mode 0. A negative
         // _Count wraps, so -1 becomes 4294967295. Returns null when no file is open or setvbuf
         // fails.
-        if (_File != null && 0 == setvbuf(_File, _Buffer, (_Buffer == null && _Count == 0 ? 4 : 0), unchecked((uint)(_Count))))
+        if (_File != null && 0 == setvbuf(_File, _Buffer, (_Buffer == null && _Count == 0 ? 4 : 0), unchecked((uint)_Count)))
         {
             return (std.streambuf*)b;
         }
@@ -622,9 +622,9 @@ internal unsafe partial class Module
         *((sbyte*)b + 4) = 0;
         if ((_UFlags & 1U) != 0)
         {
-            delete((void*)b);
+            delete(b);
         }
-        return (void*)b;
+        return b;
     }
 
     public static std.basic_string* string_construct(std.basic_string* b, uint _Count, sbyte _Ch)
@@ -845,7 +845,7 @@ internal unsafe partial class Module
 
     public static void allocator_deallocate(std.char_allocator* b, sbyte* _Ptr, uint __unnamed001)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     public static std.ostream* ios_tie(std.ios* b)
@@ -1059,7 +1059,7 @@ internal unsafe partial class Module
 
     public static void allocator_deallocate(std.node_allocator* b, std._List_nod._Node* _Ptr, uint __unnamed001)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     public static void allocator_destroy_element(std.nodeptr_allocator* b, std._List_nod._Node** _Ptr)
@@ -1101,7 +1101,7 @@ internal unsafe partial class Module
 
     public static void allocator_deallocate(std.iterator_allocator* b, std.list.iterator* _Ptr, uint __unnamed001)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     public static std.list.iterator* allocator_allocate(std.iterator_allocator* b, uint _Count)
@@ -1345,9 +1345,9 @@ internal unsafe partial class Module
         // The string is always released. The node storage is freed only when bit 1 is set.
         if ((_UFlags & 1U) != 0)
         {
-            delete((void*)b);
+            delete(b);
         }
-        return (void*)b;
+        return b;
     }
 
     public static void node_destroy(std._List_nod._Node* b)
@@ -1406,7 +1406,7 @@ internal unsafe partial class Module
             {
                 if (!_Constructed)
                 {
-                    delete((void*)_Psave);
+                    delete(_Psave);
                 }
             }
 
