@@ -513,17 +513,17 @@ internal unsafe partial class Module
     /// </summary>
     public static int streambuf_snextc(std.streambuf* b)
     {
-        return -1 == streambuf_sbumpc(b) ? -1 : streambuf_sgetc(b);
+        return char_traits_eof() == streambuf_sbumpc(b) ? char_traits_eof() : streambuf_sgetc(b);
     }
 
     public static int streambuf_overflow(std.streambuf* b, int __unnamed000)
     {
-        return -1;
+        return char_traits_eof();
     }
 
     public static int streambuf_pbackfail(std.streambuf* b, int __unnamed000)
     {
-        return -1;
+        return char_traits_eof();
     }
 
     public static int streambuf_showmanyc(std.streambuf* b)
@@ -533,7 +533,7 @@ internal unsafe partial class Module
 
     public static int streambuf_underflow(std.streambuf* b)
     {
-        return -1;
+        return char_traits_eof();
     }
 
     /// <summary>
@@ -1012,8 +1012,7 @@ internal unsafe partial class Module
 
     public static uint string_max_size(std.basic_string* b)
     {
-        // uint.MaxValue - 1.
-        return 4294967294;
+        return uint.MaxValue - 1;
     }
 
     public static bool string_inside(std.basic_string* b, sbyte* _Ptr)
@@ -1150,7 +1149,7 @@ internal unsafe partial class Module
 
     public static uint allocator_max_size(std.char_allocator* b)
     {
-        return 4294967295;
+        return uint.MaxValue;
     }
 
     public static uint allocator_max_size(std.string_allocator* b)
@@ -1198,7 +1197,7 @@ internal unsafe partial class Module
         {
             // Above this limit the shift by 2 would overflow 32 bits; for example, 1073741824 << 2
             // wraps to 0.
-            if (1073741823 < _Capacity)
+            if (vector_max_size(b) < _Capacity)
             {
                 vector_xlen(b);
             }
