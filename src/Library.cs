@@ -318,7 +318,7 @@ internal unsafe partial class Module
     {
         *(uint*)((byte*)b + 4) = _Refs;
         std._Locinfo _Lobj;
-        sbyte* _Name = stackalloc sbyte[] { 67, 0 };
+        sbyte* _Name = stackalloc sbyte[] { (sbyte)'C', 0 };
         Locinfo_construct(&_Lobj, _Name);
         *(_Ctypevec*)((byte*)b + 8) = _Getctype();
         Locinfo_destroy(&_Lobj);
@@ -335,7 +335,7 @@ internal unsafe partial class Module
     {
         *(uint*)((byte*)b + 4) = _Refs;
         std._Locinfo _Lobj;
-        sbyte* _Name = stackalloc sbyte[] { 67, 0 };
+        sbyte* _Name = stackalloc sbyte[] { (sbyte)'C', 0 };
         Locinfo_construct(&_Lobj, _Name);
         codecvt_init(b, &_Lobj);
         Locinfo_destroy(&_Lobj);
