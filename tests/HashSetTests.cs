@@ -34,7 +34,7 @@ public unsafe class HashSetTests
     /// </summary>
     static stdext._Hash* Set(params string[] keys)
     {
-        stdext._Hash* set = (stdext._Hash*)Native.Zeroed(40);
+        stdext._Hash* set = (stdext._Hash*)Zeroed(40);
         *(uint*)((byte*)set + 32) = 7;
         *(uint*)((byte*)set + 36) = 5;
         uint Bucket(string key) => Module.Hash_hashval(set, Str(key));
@@ -97,8 +97,8 @@ public unsafe class HashSetTests
     [Fact]
     public void ListInsertCopiesARangeBeforeAPlace()
     {
-        std.list* source = List(Native.Zeroed(12), "a", "b", "c");
-        std.list* target = List(Native.Zeroed(12), "x", "y");
+        std.list* source = List(Zeroed(12), "a", "b", "c");
+        std.list* target = List(Zeroed(12), "x", "y");
         std.list.iterator where, first, last;
         Module.list_iterator_construct(&where, *Module.list_nextnode(*Module.list_nextnode(Head(target))));
         Module.list_iterator_construct(&first, *Module.list_nextnode(Head(source)));
@@ -120,7 +120,7 @@ public unsafe class HashSetTests
     [Fact]
     public void VectorHoldsNCopiesOfAnIterator()
     {
-        std.vector* vector = (std.vector*)Native.Zeroed(16);
+        std.vector* vector = (std.vector*)Zeroed(16);
         std.list.iterator value;
         *(int*)&value = 0x1234;
         Module.vector_construct(vector, 3U, &value, null);
@@ -134,9 +134,9 @@ public unsafe class HashSetTests
     public void TooLongAVectorOrListThrows()
     {
         std.list.iterator* it = stackalloc std.list.iterator[3];
-        Assert.Throws<SEHException>(() => Module.vector_construct((std.vector*)Native.Zeroed(16), 1073741824U, it, null));
-        std.list* source = List(Native.Zeroed(12), "a");
-        std.list* full = List(Native.Zeroed(12));
+        Assert.Throws<SEHException>(() => Module.vector_construct((std.vector*)Zeroed(16), 1073741824U, it, null));
+        std.list* source = List(Zeroed(12), "a");
+        std.list* full = List(Zeroed(12));
         *(uint*)((byte*)full + 8) = Module.list_max_size(full);
         Module.list_iterator_construct(&it[0], *Module.list_nextnode(Head(source)));
         Module.list_end(source, &it[1]);
